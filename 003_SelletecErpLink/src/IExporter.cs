@@ -1,0 +1,9 @@
+using Selletec.ErpLink.Contracts;
+
+namespace Selletec.ErpLink
+{
+    public interface IExporter
+    {
+        void Export(ExportQuery query);
+    }
+}
