@@ -16,6 +16,14 @@ namespace CFRONTLib {
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class CFRONTClass : _DCFRONT, CFRONT, _DCFRONTEvents_Event {
         
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern bool HideError {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            set;
+        }
+        
         /// <summary>
         /// Each DispId must stay identical to the native type library. Late-bound callers dispatch
         /// by these numbers, so renumbering a member silently calls a different native method.

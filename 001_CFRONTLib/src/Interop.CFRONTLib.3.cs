@@ -9,6 +9,14 @@ namespace CFRONTLib
     [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
     public interface _DCFRONT
     {
+        [System.Runtime.InteropServices.DispId(1)]
+        bool HideError
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            set;
+        }
         /// <summary>
         /// Every member carries PreserveSig and InternalCall, so calls go through the dispatch
         /// interface (InterfaceType 2) by DispId; the declared return type is the call's result,

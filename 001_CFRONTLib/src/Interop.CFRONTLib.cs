@@ -59,7 +59,65 @@ namespace CFRONTLib
             global::System.GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Unadvises every sink from the connection point and releases it; errors are swallowed,
+        /// as the runtime's generated event providers do.
+        /// </summary>
+        public void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_DCFRONTEvents_SinkHelper sink in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
     }
     #endregion
+
+    /// <summary>
+    /// The coclass interface of C/FRONT: what `new CFRONTClass()` is declared through.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("9F78D5E1-A1B3-11CF-AF9F-00030F8047D7")]
+    [System.Runtime.InteropServices.CoClass(typeof(CFRONTClass))]
+    public interface CFRONT : _DCFRONT, _DCFRONTEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The event dispinterface of C/FRONT; the type library declares no events on it.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("9F78D5E2-A1B3-11CF-AF9F-00030F8047D7")]
+    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
+    [System.Runtime.InteropServices.InterfaceType(((short)(2)))]
+    public interface _DCFRONTEvents
+    {
+    }
+
+    /// <summary>
+    /// The managed event interface of _DCFRONTEvents, served by _DCFRONTEvents_EventProvider.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterface(typeof(_DCFRONTEvents), typeof(_DCFRONTEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _DCFRONTEvents_Event
+    {
+    }
 
 }

@@ -163,7 +163,7 @@ namespace Selletec.ErpLink
             }
 
             // Command must be specified
-            if (Command == CommandName.Default)
+            if (Command == CommandName.None)
                 throw new InvalidOperationException("Command is not specified.");
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Selletec.ErpLink.Loger;
 
-namespace Selletec.ErpLink
+namespace Selletec.ErpLink.Loger
 {
     /// <summary>
     /// 管理本系统的日志接口

@@ -35,7 +35,7 @@ namespace Selletec.ErpLink
 		/// </summary>
 		/// <param name="importer">The importer.</param>
 		/// <returns><see cref="IDisposable"/> wrapper around <see cref="ISession"/>.</returns>
-		public static IDisposable NewSession(this IImporter importer)
+		public static IDisposable NewSession(this Json.IImporter importer)
 		{
 			// The "as" cast turns an importer without session support into null, which leads to
 			// the null result above.

@@ -253,7 +253,7 @@ namespace Selletec.ErpLink.Navision
 			}
 		}
 
-		public void AddXsltExtesions(XsltArgumentList argumentList)
+		public void AddXsltExtensions(XsltArgumentList argumentList)
 		{
 			throw new NotSupportedException();
 		}

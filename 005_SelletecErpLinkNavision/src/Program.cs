@@ -18,7 +18,7 @@ namespace Selletec.ErpLink.Navision
 		/// Settings.Navision is not checked here; a null provider makes the Importer constructor
 		/// throw.
 		/// </summary>
-		protected override IImporter CreateImporter()
+		protected override Xml.IImporter CreateImporter()
 		{
 			return new Importer(GetNavisionProvider(Settings.Navision), Settings.Tables);
 		}

@@ -28,6 +28,16 @@ namespace Selletec.ErpLink.Log
             return path;
         }
 
+        /// <summary>
+        /// The buffer appender that log4net configured, kept for showing its last events.
+        /// </summary>
+        static BufferAppender _bufferAppender;
+
+        public static void RegisterBufferAppender(BufferAppender appender)
+        {
+            _bufferAppender = appender;
+        }
+
         static Stream OpenResource(string resourceName)
         {
             var result = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);

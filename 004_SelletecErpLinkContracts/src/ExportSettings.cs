@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Selletec.ErpLink.Contracts
+{
+    public class ExportSettings
+    {
+        public List<ExportQuery> Queries { get; set; } = new List<ExportQuery>();
+    }
+}
