@@ -89,8 +89,11 @@ namespace Selletec.ErpLink
 				Console.WriteLine(Properties.Resources.Text_UnhandledErrorFormat, ex.Message);
 			}
 
-			// If InitProgram throws before Report is assigned, Report is null here and this call
-			// throws outside the try block.
+			// Report (and Settings) stay null when start-up fails before they are set: such a run
+			// has no report to send and no log to upload.
+			if (Report == null)
+				return;
+
 			Report.Send();
 
 			// Send current log to the server for diagnistics
