@@ -8,7 +8,7 @@ namespace JsonTool
     /// ProgramBase in JSON mode: its importer records each order it is given in imported.json
     /// (in the current folder) and returns "J" and the order's id.
     /// </summary>
-    public class Program : ProgramBase<Program.Settings>
+    public class Program : ProgramBase<Program.JsonSettings>
     {
         public static void Main(string[] args)
         {
@@ -18,11 +18,12 @@ namespace JsonTool
         /// <summary>
         /// Read from the same settings.xml as the Navision tool.
         /// </summary>
-        public class Settings : SettingsBase
+        [System.Xml.Serialization.XmlRoot("Settings")]
+        public class JsonSettings : SettingsBase
         {
         }
 
-        protected override Selletec.ErpLink.Json.IImporter CreateJsonImporter(Settings settings)
+        protected override Selletec.ErpLink.Json.IImporter CreateJsonImporter(JsonSettings settings)
         {
             return new Importer();
         }

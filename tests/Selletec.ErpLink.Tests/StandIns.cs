@@ -84,6 +84,9 @@ namespace Selletec.ErpLink.Tests
             _process = Processes.Start(Paths.Service, Path.GetTempPath(), port.ToString(), DataFolder);
             var line = _process.StandardOutput.ReadLine();
             Assert.StartsWith("Listening", line);
+            // Whatever it prints later is read, so that it never waits on a full pipe.
+            _process.StandardOutput.ReadToEndAsync();
+            _process.StandardError.ReadToEndAsync();
             Url = string.Format("http://127.0.0.1:{0}/service.asmx", port);
         }
 
