@@ -7,7 +7,7 @@
 set -euo pipefail
 root="$(cd "$(dirname "$0")" && pwd)"
 work="$root/work"
-port="${ERPLINK_PORT:-8090}"
+port="${ERPLINK_PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}"
 
 dotnet build "$root/ErpLink.sln" -nologo -v q >/dev/null
 mkdir -p "$work"
