@@ -147,7 +147,7 @@ namespace ErpLinkService
         [WebMethod, SoapHeader("Header")]
         public void PostExceptionReport1(string adminEmail, string report)
         {
-            File.AppendAllText(Path.Combine(DataFolder, "reports.txt"), "To: " + adminEmail + "\r\n" + report + "\r\n");
+            Data.AppendText("reports.txt", "To: " + adminEmail + "\r\n" + report + "\r\n");
         }
 
         [WebMethod, SoapHeader("Header")]
@@ -198,6 +198,11 @@ namespace ErpLinkService
         {
             var path = Path.Combine(_folder, file);
             return File.Exists(path) ? File.ReadAllText(path) : null;
+        }
+
+        public void AppendText(string file, string text)
+        {
+            File.AppendAllText(Path.Combine(_folder, file), text);
         }
 
         public IEnumerable<int> GetOrderIds()
