@@ -182,9 +182,7 @@ namespace ErpLinkService
         {
             get
             {
-                var document = new XmlDocument();
-                document.Load(Path.Combine(_folder, "account.xml"));
-                return document.DocumentElement;
+                return XmlHelper.LoadXml(Path.Combine(_folder, "account.xml")).DocumentElement;
             }
         }
 
@@ -217,9 +215,7 @@ namespace ErpLinkService
             var path = Path.Combine(_folder, "orders", orderId + ".xml");
             if (!File.Exists(path))
                 throw new SoapException(string.Format("Order #{0} is not found.", orderId), SoapException.ClientFaultCode);
-            var document = new XmlDocument();
-            document.Load(path);
-            return document;
+            return XmlHelper.LoadXml(path);
         }
 
         public void MarkImported(int orderId, string clientOrderNumber)
