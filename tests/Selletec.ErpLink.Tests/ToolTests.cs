@@ -30,6 +30,21 @@ namespace Selletec.ErpLink.Tests
         }
 
         [Fact]
+        public void NoflagImportsTheOrdersWithoutConfirmingThem()
+        {
+            using (var service = new ErpLinkStandIn())
+            {
+                var tool = new ToolFolder(service);
+
+                var output = tool.Run("-batch", "noflag");
+
+                Assert.Contains("Order #1001 is imported: SO0001", output);
+                Assert.Equal(new[] { "WEB1001", "WEB1002" }, tool.Records("Sales Header").Select(header => header["External Document No."]));
+                Assert.Equal(string.Empty, service.Read("imported.txt"));
+            }
+        }
+
+        [Fact]
         public void BatchReportsAFailingOrderAndImportsTheOthers()
         {
             using (var service = new ErpLinkStandIn())

@@ -34,6 +34,8 @@ namespace Selletec.ErpLink.Json
 
         private readonly IImporter _importer;
 
+        private readonly bool _confirmOrders;
+
         private static readonly ILog _log = Logger.Get<BatchCommand>();
 
         //--------------------------------------//
@@ -49,6 +51,7 @@ namespace Selletec.ErpLink.Json
             // A filter given on the command line replaces the configured one entirely; the two are
             // not merged.
             _filter = arguments.Filter ?? settings.Filter;
+            _confirmOrders = arguments.ConfirmOrders;
             _settings = settings;
             _importer = importer;
             _report = report;
@@ -126,7 +129,7 @@ namespace Selletec.ErpLink.Json
 
         private void Confirm(int id, string clientNumber)
         {
-            if (clientNumber == null) return;
+            if (clientNumber == null || !_confirmOrders) return;
 
             Console.WriteLine(Resources.Text_SendClientOrderNumber);
 

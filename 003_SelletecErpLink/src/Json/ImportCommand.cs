@@ -34,6 +34,8 @@ namespace Selletec.ErpLink.Json
 
         private readonly IImporter _importer;
 
+        private readonly bool _confirmOrders;
+
         //--------------------------------------//
 
         private static readonly ILog _log = Logger.Get<ImportCommand>();
@@ -48,6 +50,7 @@ namespace Selletec.ErpLink.Json
             if (importer == null) throw new ArgumentNullException("importer");
 
             _filter = arguments.Filter ?? settings.Filter;
+            _confirmOrders = arguments.ConfirmOrders;
             _settings = settings;
             _importer = importer;
 
@@ -122,7 +125,7 @@ namespace Selletec.ErpLink.Json
 
         private void ConfirmOrder(int orderId, string orderCode)
         {
-            if (orderCode == null) return;
+            if (orderCode == null || !_confirmOrders) return;
 
             Console.Write(Resources.Text_SendClientOrderNumber);
 

@@ -32,6 +32,8 @@ namespace Selletec.ErpLink.Xml
 
         private readonly OrderFileStorage _storage;
 
+        private readonly bool _confirmOrders;
+
         private readonly string _xsltFile;
 
         private readonly ErrorReport _report;
@@ -57,6 +59,7 @@ namespace Selletec.ErpLink.Xml
             if (report == null) throw new ArgumentNullException("report");
 
             _filter = arguments.Filter ?? settings.Filter;
+            _confirmOrders = arguments.ConfirmOrders;
             // The stylesheet path is passed to the service agent as it stands, and what it returns
             // decides whether any transform takes place.
             _xsltFile = arguments.XsltFile;
@@ -190,7 +193,7 @@ namespace Selletec.ErpLink.Xml
 
         private void Confirm(int id, string clientNumber)
         {
-            if (clientNumber == null) return;
+            if (clientNumber == null || !_confirmOrders) return;
 
             Console.WriteLine(Resources.Text_SendClientOrderNumber);
 

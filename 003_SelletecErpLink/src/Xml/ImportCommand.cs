@@ -29,6 +29,8 @@ namespace Selletec.ErpLink.Xml
 
         private readonly OrderFileStorage _storage;
 
+        private readonly bool _confirmOrders;
+
 
         //--------------------------------------//
 
@@ -45,6 +47,7 @@ namespace Selletec.ErpLink.Xml
             if (importer == null) throw new ArgumentNullException("importer");
 
             _filter = arguments.Filter ?? settings.Filter;
+            _confirmOrders = arguments.ConfirmOrders;
             _settings = settings;
             _importer = importer;
 
@@ -143,7 +146,7 @@ namespace Selletec.ErpLink.Xml
 
         private void Confirm(int orderId, string clientNumber)
         {
-            if (clientNumber == null) return;
+            if (clientNumber == null || !_confirmOrders) return;
 
             Console.Write(Resources.Text_SendClientOrderNumber);
 
