@@ -62,11 +62,11 @@ namespace Selletec.ErpLink
 
       _importer.Open();
 
-      // Runs after Open and outside the try, so a failure here leaves the importer open.
-      InitializeTransform();
-
       try
       {
+        // Inside the try, so a failure here still closes the importer.
+        InitializeTransform();
+
         ProcessOrders(pendingOrders);
       }
       finally

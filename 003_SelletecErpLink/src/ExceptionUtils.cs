@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
+using System.Runtime.Serialization;
 using System.Web.Services.Protocols;
 using System.Runtime.Serialization.Formatters.Soap;
 
@@ -31,7 +32,7 @@ namespace Selletec.ErpLink
         }
 
         /// <summary>
-        /// 把一个序列化之后的字符串反序列化成为一个对象
+        /// 把一个序列化之后的字符串反序列化成为一个对象；只读出异常类型
         /// </summary>
         public static Object DeSerializeObject(string data)
         {
@@ -45,6 +46,7 @@ namespace Selletec.ErpLink
                     ms.Position = 0;
 
                     SoapFormatter formatter = new SoapFormatter();
+                    formatter.Binder = new ExceptionBinder();
 
                     return formatter.Deserialize(ms);
                 }
@@ -87,6 +89,22 @@ namespace Selletec.ErpLink
                 "http://erp-client.example", detailNode, ex);
 
             return tmpSoapAnyException;
+        }
+
+        /// <summary>
+        /// 只绑定异常类型，其他类型抛出 SerializationException
+        /// </summary>
+        private sealed class ExceptionBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !typeof(Exception).IsAssignableFrom(type))
+                {
+                    throw new SerializationException("Type is not an exception: " + typeName);
+                }
+                return type;
+            }
         }
     }
 }

@@ -171,11 +171,10 @@ namespace Selletec.ErpLink
                     sb.AppendFormat("File '{0}' transform error: {1}\n", file, ex.Message);
 				}
 			}
-            if (sb.Length > 0) ServiceAgent.Current.PostExceptionReport(sb.ToString(), settings.AdminEmail);
-			// Close mirrors the conditional Open above; an exception outside the per-file try
-			// skips it.
+			// Close mirrors the conditional Open above and runs before the report is posted.
 			if (Importer.IsXsltExtensionsExists) 
 				Importer.Close();
+            if (sb.Length > 0) ServiceAgent.Current.PostExceptionReport(sb.ToString(), settings.AdminEmail);
 		}
 
 		public virtual void ImportOrders(SettingsBase settings)
@@ -190,11 +189,10 @@ namespace Selletec.ErpLink
 
             StringBuilder sb = new StringBuilder();
             ImportSummary summary = new ImportSummary();
-            // Kept outside the loop, so when parsing a later file name fails the summary entry
-            // falls back to the previous file's order id.
-            int currentOrderId = 0;
 			foreach (string file in files)
 			{
+				// Reset for each file, so a file name that does not parse adds no summary entry.
+				int currentOrderId = 0;
 				try
 				{
 					Console.WriteLine(Resources.Text_ImportOrderFromFile, Path.GetFileName(file));

@@ -89,12 +89,13 @@ namespace Selletec.ErpLink
 				Console.WriteLine(Properties.Resources.Text_UnhandledErrorFormat, ex.Message);
 			}
 
-			// Report (and Settings) stay null when start-up fails before they are set: such a run
-			// has no report to send and no log to upload.
-			if (Report == null)
-				return;
+			// Report and Settings stay null when start-up fails before they are set: the report is
+			// sent when there is one, and the log is uploaded once the settings are loaded.
+			if (Report != null)
+				Report.Send();
 
-			Report.Send();
+			if (Settings == null)
+				return;
 
 			// Send current log to the server for diagnistics
 			UploadLastLog();

@@ -50,7 +50,7 @@ namespace Selletec.ErpLink
         {
             try
             {
-                using (var stream = new FileStream(fileName, FileMode.Open))
+                using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     try
                     {

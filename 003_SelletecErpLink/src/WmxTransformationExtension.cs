@@ -30,9 +30,9 @@ namespace Selletec.ErpLink
         /// </summary>
         public string AddDaysToDate(string date, double days)
         {
-            var result = XmlConvert.ToDateTime(date, XmlDateTimeSerializationMode.Unspecified).AddDays(days);
+            var result = XmlConvert.ToDateTime(date, XmlDateTimeSerializationMode.RoundtripKind).AddDays(days);
 
-            return XmlConvert.ToString(result, XmlDateTimeSerializationMode.Unspecified);
+            return XmlConvert.ToString(result, XmlDateTimeSerializationMode.RoundtripKind);
         }
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Web.Services.Protocols;
 using Selletec.ErpLink.Components;
@@ -23,6 +24,9 @@ namespace Selletec.ErpLink.Tests
 
             Assert.IsType<ArgumentException>(exception);
             Assert.Equal("Order #1001 is missing.", exception.Message);
+
+            soap.Detail["Serialized-Exception-Info"].FirstChild.Value = ExceptionUtils.SerializeObject(new Uri("http://localhost/orders/1001"));
+            Assert.Throws<SerializationException>(() => ExceptionUtils.DeserializeSoapException(soap));
         }
 
         [Fact]

@@ -45,10 +45,12 @@ namespace Selletec.ErpLink.Tests
 
                 File.WriteAllText(Path.Combine(tool.Folder, "own.xslt"),
                     "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\" xmlns:sel=\"urn:selletec\">" +
-                    "<xsl:template match=\"/Order\"><Own><xsl:value-of select=\"sel:LowerCase(string(Customer/Name))\" /></Own></xsl:template>" +
+                    "<xsl:template match=\"/Order\"><Own due=\"{sel:AddDaysToDate('2026-01-01T10:00:00Z', 1)}\"><xsl:value-of select=\"sel:LowerCase(string(Customer/Name))\" /></Own></xsl:template>" +
                     "</xsl:stylesheet>");
                 tool.Run("-transform", "o:1002", "xslt:" + Path.Combine(tool.Folder, "own.xslt"));
-                Assert.Equal("city cycles", XmlHelper.LoadXml(Path.Combine(tool.Orders, "1002_erp.xml")).DocumentElement.InnerText);
+                var own = XmlHelper.LoadXml(Path.Combine(tool.Orders, "1002_erp.xml")).DocumentElement;
+                Assert.Equal("city cycles", own.InnerText);
+                Assert.Equal("2026-01-02T10:00:00Z", own.GetAttribute("due"));
             }
         }
 

@@ -112,6 +112,9 @@ namespace Selletec.ErpLink.Tests
                 Assert.Contains("fd:DATE              orders from this date (dd/MM/yyyy)", usage);
 
                 Assert.Contains("Settings file \"missing.xml\" is not found.", tool.Run("-get", "s:missing.xml"));
+                var settingsFile = Path.Combine(tool.Folder, "settings.xml");
+                using (new FileStream(settingsFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    Assert.Equal("shop@erplink.example", SettingsBase.LoadFromXml<Navision.Settings>(settingsFile).Email);
                 Assert.Contains("Error: Command is not supported: Confirm", tool.Run("-confirm"));
 
                 tool.Run("-obtaincredentials");
@@ -139,6 +142,11 @@ namespace Selletec.ErpLink.Tests
                 output = noService.Run("-get");
                 Assert.Contains("Error: ", output);
                 Assert.DoesNotContain("Unhandled", output);
+
+                service.SetAccount("LogLevel", "trace");
+                output = new ToolFolder(service).Run("-get");
+                Assert.Contains("Error: ", output);
+                Assert.Contains("Generating report... Done", output);
             }
         }
 

@@ -123,13 +123,13 @@ namespace Selletec.ErpLink.Xml
 
         /// <summary>
         /// Negative days move the date backwards; the time part and offset handling follow
-        /// XmlDateTimeSerializationMode.Unspecified.
+        /// XmlDateTimeSerializationMode.RoundtripKind, so a UTC date stays UTC.
         /// </summary>
         public string AddDaysToDate(string date, double days)
         {
             return XmlConvert.ToString(
-                XmlConvert.ToDateTime(date, XmlDateTimeSerializationMode.Unspecified).AddDays(days),
-                XmlDateTimeSerializationMode.Unspecified);
+                XmlConvert.ToDateTime(date, XmlDateTimeSerializationMode.RoundtripKind).AddDays(days),
+                XmlDateTimeSerializationMode.RoundtripKind);
         }
 
         public int DaysSince(string date)
