@@ -721,7 +721,8 @@ namespace Selletec.ErpLink.Navision
 				else
 				{
 					// Numeric key parts that come from neither a series nor the row are
-					// incremented: "10000" becomes "10001". Non-numeric values are kept unchanged.
+					// incremented: "10000" becomes "10001". Non-numeric values and numbers beyond the
+					// int range are kept unchanged.
 					string previous = values[i].ToString();
 					try
 					{
@@ -729,6 +730,9 @@ namespace Selletec.ErpLink.Navision
 						values[i] = (index + 1).ToString();
 					}
 					catch (FormatException)
+					{
+					}
+					catch (OverflowException)
 					{
 					}
 				}
@@ -740,7 +744,7 @@ namespace Selletec.ErpLink.Navision
 			string tableName = row.Table.TableName;
 
 			// Reference rows with no InnerKey apply to every row of the source table.
-			string filter = String.Format("{0}='{1}' AND ( {2}='{3}' OR {2} IS NULL )", SOURCE_TABLE_COLUMN, tableName, INNER_KEY_COLUMN, innerKeyValue);
+			string filter = String.Format("{0}='{1}' AND ( {2}='{3}' OR {2} IS NULL )", SOURCE_TABLE_COLUMN, tableName, INNER_KEY_COLUMN, innerKeyValue.Replace("'", "''"));
 			var view = new DataView(_referenceTable, filter, null, DataViewRowState.CurrentRows) {AllowEdit = true};
 
 			foreach (DataRowView referenceRow in view)
@@ -794,7 +798,7 @@ namespace Selletec.ErpLink.Navision
 
 		private void SetChildValues(string tableName, int tableHandle, int recordHandle, string innerKeyValue)
 		{
-			string filter = String.Format("{0}='{1}' AND ( {2}='{3}' OR {2} IS NULL )", DEST_TABLE_COLUMN, tableName, INNER_KEY_COLUMN, innerKeyValue);
+			string filter = String.Format("{0}='{1}' AND ( {2}='{3}' OR {2} IS NULL )", DEST_TABLE_COLUMN, tableName, INNER_KEY_COLUMN, innerKeyValue.Replace("'", "''"));
 			DataRow[] children = _referenceTable.Select(filter);
 
 			foreach (DataRow referenceRow in children)
@@ -889,15 +893,15 @@ namespace Selletec.ErpLink.Navision
 			object innerValue = row.IsNull(columnName) ? null : row[columnName];
 			string value = (innerValue == null || innerValue == DBNull.Value) ? null : innerValue.ToString();
 
-			// A single matching reference row overrides the XML value. When none or several match,
-			// the XML value is kept. A null value matches only references with InnerKey='' or no
-			// InnerKey.
+			// A single matching reference row that holds a value overrides the XML value. When none
+			// or several match, or the one match has no value yet, the XML value is kept. A null
+			// value matches only references with InnerKey='' or no InnerKey.
 			string reference = string.Format("{0}='{1}' AND {2}='{3}' AND ( {4}='{5}' OR {4} IS NULL )",
 			                                 DEST_TABLE_COLUMN, row.Table.TableName,
 			                                 DEST_COLUMN_COLUMN, columnName,
 			                                 INNER_KEY_COLUMN, innerValue == null ? "" : innerValue.ToString().Replace("'", "''"));
 			var rows = _referenceTable.Select(reference);
-			if (rows.Length == 1)
+			if (rows.Length == 1 && rows[0][VALUE_COLUMN] != DBNull.Value)
 			{
 				value = rows[0][VALUE_COLUMN].ToString();
 			}
